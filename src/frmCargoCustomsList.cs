@@ -845,7 +845,7 @@ namespace DormeVan.WinCargoCustoms
         DataRow[] rows=jobData.Tables["VJob"].Select("JobID='"+EscapeSql(id)+"'");
         if(rows.Length>0)
           rows[0].Delete();
-        DataSet ds=WinMain.WebServicesLayer.GetVJobByCondition(" WHERE JobID='"+EscapeSql(id)+"'");
+        DataSet ds=WinMain.WebServicesLayer.GetVJobByCondition("JobID='"+EscapeSql(id)+"'");
         if(ds!=null&&ds.Tables["VJob"].Rows.Count>0)
           jobData.Tables["VJob"].ImportRow(ds.Tables["VJob"].Rows[0]);
         jobData.AcceptChanges();
