@@ -368,18 +368,23 @@ namespace Infragistics.Win.UltraWinGrid
     {
       if (InitializeLayout != null)
         InitializeLayout(this, new InitializeLayoutEventArgs(DisplayLayout));
+      Fill();
+    }
+
+    /// <summary>Shows the columns that are not hidden and the rows of the data source, then the summaries.</summary>
+    private void Fill()
+    {
       UltraGridBand band = DisplayLayout.Bands[0];
       UltraGridOverride settings = DisplayLayout.Override;
       view.Rows.Clear();
       view.Columns.Clear();
-      List<UltraGridColumn> columns = band.Columns.InVisibleOrder();
+      List<UltraGridColumn> columns = band.Columns.InVisibleOrder().FindAll(column => !column.Hidden);
       foreach (UltraGridColumn column in columns)
       {
         DataGridViewColumn shown = new DataGridViewTextBoxColumn();
         shown.Name = column.Key;
         shown.HeaderText = column.Header.Caption;
         shown.Width = column.Width;
-        shown.Visible = !column.Hidden;
         view.Columns.Add(shown);
       }
       foreach (DataRowView data in (DataView)DataSource)
@@ -395,6 +400,7 @@ namespace Infragistics.Win.UltraWinGrid
       view.SelectionMode = settings.CellClickAction == CellClickAction.RowSelect
         ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
       ActiveRow = null;
+      view.CurrentCell = null;
       Summarize();
     }
 
@@ -438,11 +444,9 @@ namespace Infragistics.Win.UltraWinGrid
         if (dialog.ShowDialog(this) != DialogResult.OK)
           return;
         for (int i = 0; i < columns.Count; i++)
-        {
           columns[i].Hidden = !list.GetItemChecked(i);
-          if (view.Columns.Contains(columns[i].Key))
-            view.Columns[columns[i].Key].Visible = !columns[i].Hidden;
-        }
+        if (DataSource != null)
+          Fill();
       }
     }
 
