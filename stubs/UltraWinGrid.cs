@@ -143,7 +143,6 @@ namespace Infragistics.Win.UltraWinGrid
     private readonly UltraGridBand band;
     private string displayFormat = "{0}";
     internal readonly ICustomSummaryCalculator calculator;
-    internal object value;
 
     internal SummarySettings(UltraGridBand band, ICustomSummaryCalculator calculator)
     {
@@ -413,8 +412,7 @@ namespace Infragistics.Win.UltraWinGrid
         summary.calculator.BeginCustomSummary(summary);
         foreach (UltraGridRow row in rows)
           summary.calculator.AggregateCustomSummary(summary, row);
-        summary.value = summary.calculator.EndCustomSummary(summary);
-        texts.Add(string.Format(summary.DisplayFormat, summary.value));
+        texts.Add(string.Format(summary.DisplayFormat, summary.calculator.EndCustomSummary(summary)));
       }
       footer.Text = string.Join("  ", texts.ToArray());
     }
