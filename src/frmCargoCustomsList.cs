@@ -733,12 +733,12 @@ namespace DormeVan.WinCargoCustoms
         queryString = queryString + " AND CustomsBrokerID='" + EscapeSql(strCustomLink) + "'";
         
         DataSet ds=WinMain.WebServicesLayer.GetVJobByCondition(queryString);
-        jobData=ds;
-        if( jobData == null || !jobData.Tables.Contains("VJob"))
+        if( ds == null || !ds.Tables.Contains("VJob"))
         {
           Helper.MsgInformation("没找到符合条件的作业！");
           return ;
         }
+        jobData=ds;
               
         
         UGList.DataSource=jobData.Tables["VJob"].DefaultView;

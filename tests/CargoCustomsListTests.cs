@@ -232,9 +232,9 @@ namespace DormeVan.Tests
       frmCargoCustomsList list = null;
       Message(() => list = Open("OP03"));
       int before = File.Exists(JobServer.LogFile) ? File.ReadAllText(JobServer.LogFile).Length : 0;
-      Assert.Throws<NullReferenceException>(() => list.Fefresh("J2026001"));
+      Assert.Throws<System.Data.EvaluateException>(() => list.Fefresh("J2026001"));
       string report = File.ReadAllText(JobServer.LogFile).Substring(before);
-      Assert.Contains("Operator:OP03System.NullReferenceException", report);
+      Assert.Contains("Operator:OP03System.Data.EvaluateException", report);
       Assert.Contains("Fefresh", report);
     }
   }
