@@ -767,7 +767,6 @@ namespace DormeVan.WinCargoCustoms
     {
       try
       {
-        Cursor current= Cursor.Current;
         string condition=secuString;
         if(condition!="")
           condition+=" AND ";
